@@ -24,18 +24,15 @@ namespace DotNetAgent.Util.StorageContext
         [System.Security.SecuritySafeCritical]
         public T GetData( )
         {
-            T data;
             try
             {
-                data = _context.Value;
+                return _context.Value;
             }
             catch ( Exception e )
             {
                 AgentLogger.Instance.Log.Error( "Ex: " + e.ToString( ) );
-                data = default( T );
+                return default( T );
             }
-
-            return data;
         }
 
         /// <inheritdoc />
